@@ -1,0 +1,53 @@
+using UnityEngine;
+using Xunit;
+
+public class TwineTests
+{
+	public static TwineManager Load(string source)
+	{
+		TwineManager twine = new GameObject().AddComponent<TwineManager>();
+		twine.twineSourceAsset = new TextAsset(source);
+		twine.Awake();
+		return twine;
+	}
+
+	[Fact]
+	public void AwakeParsesPassagesTagsAndLinks()
+	{
+		TwineManager twine = Load("dropped\n:: Start [domain]\n[[Wake]]\n\n:: Wake [verb drama]\n[[Run]]\n:: Run [action]\n");
+		var passages = twine.GetPassages();
+
+		Assert.Equal(new[] { "Start", "Wake", "Run" }, twine.GetTitles());
+		Assert.Equal(passages.Keys, twine.GetTitles());
+		Assert.Equal("[[Wake]]\n\n", passages["Start"].body);
+		Assert.Equal(new[] { "Wake", "", "" }, passages["Start"].links);
+		Assert.Equal(new[] { "verb", "drama" }, passages["Wake"].tags);
+		Assert.Equal(new[] { "Run", "" }, passages["Wake"].links);
+		Assert.Null(passages["Run"].links);
+	}
+
+	[Fact]
+	public void PassageRules()
+	{
+		TwinePassage p = new TwinePassage();
+		Assert.False(p.CheckTag("drama"));
+		p.tags = new[] { "break", "action", "drama" };
+		Assert.Equal(Beat.Drama, p.GetBeat());
+		p.tags = new[] { "break", "action" };
+		Assert.Equal(Beat.Action, p.GetBeat());
+		p.tags = new[] { "break" };
+		Assert.Equal(Beat.Break, p.GetBeat());
+		p.tags = new[] { "verb" };
+		Assert.Equal(Beat.Null, p.GetBeat());
+		p.links = new[] { "" };
+		Assert.Null(p.GetRandomLink());
+	}
+
+	[Fact]
+	public void DebugPassageLogsTitleTagsBodyAndLinks()
+	{
+		TwinePassage wake = Load(":: Wake [verb drama]\n[[Run]]").GetPassages()["Wake"];
+
+		Assert.Equal("Wake\nverb\ndrama\n[[Run]]\n\nRun\n\n", Logs.Capture(wake.DebugPassage));
+	}
+}
