@@ -1,3 +1,6 @@
+using System;
+using System.IO;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -49,5 +52,24 @@ public class TwineTests
 		TwinePassage wake = Load(":: Wake [verb drama]\n[[Run]]").GetPassages()["Wake"];
 
 		Assert.Equal("Wake\nverb\ndrama\n[[Run]]\n\nRun\n\n", Logs.Capture(wake.DebugPassage));
+	}
+
+	[Fact]
+	public void ShippedStoryHasEveryCastDomainAndNoBrokenLink()
+	{
+		var passages = Load(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "Pitch.txt"))).GetPassages();
+
+		foreach (string domain in new[] { "generic", "justice", "chaos", "gain", "order" })
+		{
+			Assert.True(passages.ContainsKey(domain) && passages[domain].CheckTag("domain"), "no domain passage: " + domain);
+			foreach (string verb in passages[domain].links.Where(l => l != ""))
+			{
+				Assert.True(passages.ContainsKey(verb) && passages[verb].CheckTag("verb"), "broken link: " + verb);
+				foreach (string action in passages[verb].links.Where(l => l != ""))
+				{
+					Assert.True(passages.ContainsKey(action) && passages[action].GetBeat() != Beat.Null, "broken link: " + action);
+				}
+			}
+		}
 	}
 }
