@@ -38,7 +38,7 @@ public class TwinePassage
 	{
         if (this.CheckTag("domain") || this.CheckTag("verb"))
 		{
-            links = body.Split("\n"[0]);
+            links = body.Replace("\r", string.Empty).Split("\n"[0]);
 
             string link = null;
             int len = 0;
@@ -79,12 +79,12 @@ public class TwinePassage
     public virtual void DebugPassage()
 	{
         Debug.Log(this.title);
-        for (int i = 0; i < tags.Length; i++)
+        for (int i = 0; tags != null && i < tags.Length; i++)
 		{
             Debug.Log(tags[i]);
         }
         Debug.Log(body);
-        for (int i = 0; i < links.Length; i++)
+        for (int i = 0; links != null && i < links.Length; i++)
 		{
             Debug.Log(links[i]);
         }

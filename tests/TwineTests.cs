@@ -27,6 +27,10 @@ public class TwineTests
 		Assert.Equal(new[] { "verb", "drama" }, passages["Wake"].tags);
 		Assert.Equal(new[] { "Run", "" }, passages["Wake"].links);
 		Assert.Null(passages["Run"].links);
+
+		var crlf = Load(":: Start [domain]\r\n[[Wake]]\r\n\r\n:: Wake [verb drama]\r\n").GetPassages();
+		Assert.Equal(new[] { "Wake", "", "" }, crlf["Start"].links);
+		Assert.Equal(new[] { "verb", "drama" }, crlf["Wake"].tags);
 	}
 
 	[Fact]
@@ -52,6 +56,9 @@ public class TwineTests
 		TwinePassage wake = Load(":: Wake [verb drama]\n[[Run]]").GetPassages()["Wake"];
 
 		Assert.Equal("Wake\nverb\ndrama\n[[Run]]\n\nRun\n\n", Logs.Capture(wake.DebugPassage));
+
+		TwinePassage notes = Load(":: Notes\nno tags, no links").GetPassages()["Notes"];
+		Assert.Equal("Notes\nno tags, no links\n\n", Logs.Capture(notes.DebugPassage));
 	}
 
 	[Fact]
