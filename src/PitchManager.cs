@@ -44,8 +44,7 @@ public class PitchManager : MonoBehaviour
 
         if (verb != null && FindTitle(verb))
 		{
-            TwinePassage v = twinePassages[verb];
-            return v;
+            return twinePassages[verb];
         }
         else
 		{
@@ -82,8 +81,7 @@ public class PitchManager : MonoBehaviour
 		beat = beat.Replace("%FF", c._ff);
 		beat = beat.Replace("%NN", c._nn);
 		
-		StoryBeat sb = new StoryBeat(beat, b, c);
-		return sb;
+		return new StoryBeat(beat, b, c);
 	}
 
     /// <summary>
