@@ -65,14 +65,14 @@ public class PitchManager : MonoBehaviour
 		StoryCharacter c = GetCharacter();
 		domain = c.GetDomain();
 
-		TwinePassage dom = GetVerb(domain);
-        verb = dom.title;
+		TwinePassage verbPassage = GetVerb(domain);
+        verb = verbPassage.title;
 
-		TwinePassage vrb = GetVerb(verb);
-		Beat b = vrb.GetBeat();
+		TwinePassage actionPassage = GetVerb(verb);
+		Beat b = actionPassage.GetBeat();
 
 		// construct the functional beat
-		beat = c._cn + " " + dom.title + " " + vrb.title + ".";
+		beat = c._cn + " " + verbPassage.title + " " + actionPassage.title + ".";
 		
 		// replace the subtitution tags for story beat variations
 		beat = beat.Replace("%PP", c._pp);

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Pairs the finished sentence with the beat kind of its verb passage and the character who acts.
+/// Pairs the finished sentence with the beat kind of its action passage and the character who acts.
 /// </summary>
 [System.Serializable]
 public class StoryBeat 
